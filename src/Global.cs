@@ -3,12 +3,9 @@ using GoogleMobileAds.Api;
 using UnityEngine;
 using GoogleMobileAds.Common;
 
-/// <summary>
-/// None is first, so it is the default value of a GameMode.
-/// </summary>
-public enum GameMode { None, Arcade, Race, TimeAttack }
-
 public enum Swipe {Left, Right, Up, Down}
+
+public enum GameStates {MainMenu = 0, InGame = 1}
 
 #pragma warning disable 618
 
