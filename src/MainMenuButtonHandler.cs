@@ -71,6 +71,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 	
 	public void OnFacebook()
 	{
+		Application.OpenURL("https://www.facebook.com/sharer/sharer.php?u=https://play.google.com/store/apps/details?id=com.example.crabhop");
 	}
 	
 	public void OnRate()
@@ -80,7 +81,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 	
 	public void OnTwitter()
 	{
-		
+		Application.OpenURL("https://twitter.com/intent/tweet?url=https://play.google.com/store/apps/details?id=com.example.crabhop");
 	}
 	
 	void OnClick (GameObject g)

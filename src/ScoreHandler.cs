@@ -29,8 +29,8 @@ public class ScoreHandler : MonoBehaviour
 	void Awake()
 	{
 		// Counts launches. GetInt returns 0 for a missing key, so the first launch stores 1.
-		PlayerPrefs.SetInt("numberOfGamePlayed",PlayerPrefs.GetInt("numberOfGamePlayed")+1);
-		if(PlayerPrefs.GetInt("numberOfGamePlayed") == 1)
+		PlayerPrefs.SetInt("Times Played",PlayerPrefs.GetInt("Times Played")+1);
+		if(PlayerPrefs.GetInt("Times Played") == 1)
 		{
 			// Race best is a time and lower is better, so it starts at 1000 and any first finish
 			// under that becomes the best.
