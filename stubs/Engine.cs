@@ -66,7 +66,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.realtimeSinceStartup += seconds;
 			Time.time += Time.deltaTime;
-			MonoBehaviour[] frame = components.OfType<MonoBehaviour>().Where(b => b.live).ToArray();
+			MonoBehaviour[] frame = LiveBehaviours();
 			foreach (MonoBehaviour behaviour in frame)
 			{
 				if (behaviour.live && !behaviour.started)
@@ -99,10 +99,15 @@ namespace UnityEngine
 			Input.Release();
 		}
 
+		static MonoBehaviour[] LiveBehaviours()
+		{
+			return components.OfType<MonoBehaviour>().Where(b => b.live).ToArray();
+		}
+
 		/// <summary>Sends a message to every active MonoBehaviour, as the host does for OnApplicationPause.</summary>
 		public static void Broadcast(string methodName, object value)
 		{
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().Where(b => b.live).ToArray())
+			foreach (MonoBehaviour behaviour in LiveBehaviours())
 			{
 				if (behaviour.live)
 				{
