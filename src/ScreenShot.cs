@@ -23,7 +23,7 @@ public class ScreenShot : MonoBehaviour
 		// Captures only on a right mouse press, and each capture gets the next number.
 		if (Input.GetMouseButtonDown(1))
         {
-			Application.CaptureScreenshot("E:/Screenshot" + s + ".png", 4);
+			Application.CaptureScreenshot("E:/Screenshot" + s + ".png", quality);
 			print("Screenshot_"+ GetProjectName() + "_" + d.ToString(format) + "_" + s + ".png Saved");
 			s++;
 		}
@@ -34,7 +34,6 @@ public class ScreenShot : MonoBehaviour
         string[] s = Application.dataPath.Split('/');
         // dataPath ends in "/Assets", so the second-to-last segment is the project folder. For
         // example, "C:/Work/Game/Assets" gives "Game".
-        string projectName = s[s.Length - 2];
-        return projectName;
+        return s[s.Length - 2];
     }
 }
