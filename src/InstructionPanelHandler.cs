@@ -52,7 +52,7 @@ public class InstructionPanelHandler : MonoBehaviour
 		// release.
 		if(Input.GetKey(KeyCode.Escape)) 
 		{
-			GameControllerScript.Instance.setGameState(0);
+			GameControllerScript.Instance.setGameState((int)GameStates.MainMenu);
 			audioHandler.PlayAudio(2);
 		}
 	}
@@ -62,7 +62,7 @@ public class InstructionPanelHandler : MonoBehaviour
 		if(g == onClickedObject[0])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 			// The pause end time is recorded before OnResume so the resume logic can use it.
 			MainSpriteHandlerScript.pauseEndTime = Time.time;
 			MainSpriteHandlerScript.isGameRunning = true;
@@ -72,7 +72,7 @@ public class InstructionPanelHandler : MonoBehaviour
 		if(g == onClickedObject [1])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 			mainSpriteHandlerScript.OnRestart();
 			mainSpriteHandlerScript.StartGameFromBeginning();
 		}
@@ -80,7 +80,7 @@ public class InstructionPanelHandler : MonoBehaviour
 		if(g == onClickedObject [2])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(0);
+			GameControllerScript.Instance.setGameState((int)GameStates.MainMenu);
 		}
 	}
 }

@@ -93,7 +93,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 			// Arcade switches state before OnRestart, while the race and time attack branches
 			// restart first.
 			listHandlerScript.CreateFinalListArcade();
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 			mainSpriteHandlerScript.OnRestart();
 		}
 		else if(g == onClickedObject [1])
@@ -103,7 +103,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 			// Race builds the arcade list here, not the race copy.
 			listHandlerScript.CreateFinalListArcade();
 			mainSpriteHandlerScript.OnRestart();
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 
 		}
 		else if(g == onClickedObject [2])
@@ -113,7 +113,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 			listHandlerScript.CreateFinalListArcade();
 			mainSpriteHandlerScript.OnRestart();
 			
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 		}
 
 		else if(g == onClickedObject [3])

@@ -18,7 +18,7 @@ public class PausePanelHandler : MonoBehaviour
 	{
 		if(Input.GetKey(KeyCode.Escape)) 
 		{
-			GameControllerScript.Instance.setGameState(0);
+			GameControllerScript.Instance.setGameState((int)GameStates.MainMenu);
 			audioHandler.PlayAudio(2);
 		}
 	}
@@ -27,7 +27,7 @@ public class PausePanelHandler : MonoBehaviour
 		if(g == onClickedObject[0])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 			MainSpriteHandlerScript.pauseEndTime = Time.time;
 			MainSpriteHandlerScript.isGameRunning = true;
 			mainSpriteHandlerScript.OnResume();
@@ -36,14 +36,14 @@ public class PausePanelHandler : MonoBehaviour
 		if(g == onClickedObject [1])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(1);
+			GameControllerScript.Instance.setGameState((int)GameStates.InGame);
 			mainSpriteHandlerScript.OnRestart();
 			mainSpriteHandlerScript.StartGameFromBeginning();
 		}
 		if(g == onClickedObject [2])
 		{
 			audioHandler.PlayAudio(2);
-			GameControllerScript.Instance.setGameState(0);
+			GameControllerScript.Instance.setGameState((int)GameStates.MainMenu);
 			// Leaving to the menu clears the mode so menu-only panels show their default layout.
 			MainMenuButtonHandler.currentMode = GameMode.None;
 		}
