@@ -40,7 +40,8 @@ public static class Program
 				break;
 			case "key":
 				Input.HoldKey(Enum.Parse<KeyCode>(argument));
-				Engine.Step(Frame);
+				Run("wait 0.1");
+				Input.HoldKey(KeyCode.None);
 				break;
 			case "wait":
 				for (int frames = (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / Frame); frames > 0; frames--)

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Linq;
 [System.Serializable]
 public class SpriteHandler
 {
@@ -42,14 +43,14 @@ public class ListHandlerScript : MonoBehaviour
 			if(spriteHandlerObj[i].canFly == 1)
 			{
 				CanFlySpriteIndexList.Add(i);
-				// The random comparer shuffles the list. It is re-sorted after each add, so only
+				// Ordering by a random key shuffles the list. It is reshuffled after each add, so only
 				// the final order matters.
-				CanFlySpriteIndexList.Sort(delegate(int x, int y) {return Random.value < 0.5f ? -1 : 1;});
+				CanFlySpriteIndexList = CanFlySpriteIndexList.OrderBy(index => Random.value).ToList();
 			}
 			else
 			{
 				CanNotFlySpriteIndexList.Add(i);
-				CanNotFlySpriteIndexList.Sort(delegate(int x, int y) {return Random.value < 0.5f ? -1 : 1;});
+				CanNotFlySpriteIndexList = CanNotFlySpriteIndexList.OrderBy(index => Random.value).ToList();
 			}
 		}
 	}

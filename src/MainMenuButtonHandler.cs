@@ -44,7 +44,7 @@ public class MainMenuButtonHandler : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-        if(Input.GetKey(KeyCode.Escape)) 
+        if(Input.GetKeyDown(KeyCode.Escape)) 
         {
             Application.Quit();
         }

@@ -225,15 +225,15 @@ void Awake()
         else if (MainMenuButtonHandler.currentMode == GameMode.Race)
         {
             scoreVarRace = scoreVarRaceOnDisable;
-            // Paused span, e.g. disabled at 40s and resumed at 55s gives 15s, which Update takes
+            // Paused span, e.g. disabled at 40s and resumed at 55s adds 15s, which Update takes
             // off the race clock.
-            timeVarRaceOnResume = Time.time - timeVarRaceOnDisable;
+            timeVarRaceOnResume += Time.time - timeVarRaceOnDisable;
             scoreGUI.text = scoreVarRace.ToString();
         }
 
         else if (MainMenuButtonHandler.currentMode == GameMode.TimeAttack)
         {
-            timeVarAttackOnResume = Time.time - timeVarAttackOnDisable;
+            timeVarAttackOnResume += Time.time - timeVarAttackOnDisable;
         }
     }
 
@@ -798,6 +798,7 @@ void Awake()
         {
             gameObject.GetComponent<Animator>().SetTrigger("triggerAnimationScale");
             StartCoroutine(OnCompleteSetGameOverState());
+            isGameRunning = false;
             audioHandler.PlayAudio(1);//To play the Game Over Sound
             Handheld.Vibrate();
             answerCorrect = false;

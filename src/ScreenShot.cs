@@ -23,7 +23,7 @@ public class ScreenShot : MonoBehaviour
 		// Captures only on a right mouse press, and each capture gets the next number.
 		if (Input.GetMouseButtonDown(1))
         {
-			Application.CaptureScreenshot("E:/Screenshot" + s + ".png", quality);
+			Application.CaptureScreenshot("Screenshot" + s + ".png", quality);
 			print("Screenshot_"+ GetProjectName() + "_" + d.ToString(format) + "_" + s + ".png Saved");
 			s++;
 		}

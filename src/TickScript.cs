@@ -3,7 +3,7 @@ using UnityEngine;
 public class TickScript : MonoBehaviour
 {
 	public GameObject tickCover;
-	public Vector2 initialCoverPosition;
+	public Vector3 initialCoverPosition;
 	public GameObject mainSpriteHandler;
 	void Awake()
 	{

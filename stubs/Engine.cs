@@ -53,6 +53,7 @@ namespace UnityEngine
 			quit = false;
 			Time.time = Time.realtimeSinceStartup = Time.deltaTime = Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
+			Input.HoldKey(KeyCode.None);
 			Input.Release();
 		}
 
@@ -215,7 +216,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static int buttonDown = -1;
-		static KeyCode keyHeld;
+		static KeyCode keyHeld, keyPressed;
 		public static Vector3 mousePosition { get; private set; }
 
 		public static bool GetMouseButtonDown(int button)
@@ -228,6 +229,11 @@ namespace UnityEngine
 			return key != KeyCode.None && keyHeld == key;
 		}
 
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return key != KeyCode.None && keyPressed == key;
+		}
+
 		/// <summary>Presses a mouse button at a screen point for the next frame.</summary>
 		public static void PressMouse(int button, Vector3 position)
 		{
@@ -235,16 +241,16 @@ namespace UnityEngine
 			mousePosition = position;
 		}
 
-		/// <summary>Holds a key for the next frame.</summary>
+		/// <summary>Holds a key down until another is held (KeyCode.None lets go); it counts as pressed on the next frame only.</summary>
 		public static void HoldKey(KeyCode key)
 		{
-			keyHeld = key;
+			keyHeld = keyPressed = key;
 		}
 
 		internal static void Release()
 		{
 			buttonDown = -1;
-			keyHeld = KeyCode.None;
+			keyPressed = KeyCode.None;
 		}
 	}
 

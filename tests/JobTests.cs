@@ -64,6 +64,10 @@ public class JobTests
 	{
 		Play.Launch();
 		Play.Run("click Race", "click FlyButton", "wait 1");
+		MainSpriteHandlerScript sprite = Play.Get<MainSpriteHandlerScript>("MainSprite");
+		float clock = sprite.timeVarRace;
+		Play.Run("click PauseButton", "wait 5", "click Resume", "click PauseButton", "wait 5", "click Resume", "wait 0.02");
+		Assert.InRange(sprite.timeVarRace, clock, clock + 0.2f);
 		for (int i = 0; i < 10; i++)
 		{
 			Play.AnswerRight();
@@ -80,6 +84,10 @@ public class JobTests
 	{
 		Play.Launch();
 		Play.Run("click TimeAttack", "click FlyButton", "wait 1");
+		MainSpriteHandlerScript sprite = Play.Get<MainSpriteHandlerScript>("MainSprite");
+		float left = sprite.timeAttackVar;
+		Play.Run("click PauseButton", "wait 5", "click Resume", "click PauseButton", "wait 5", "click Resume", "wait 0.02");
+		Assert.InRange(sprite.timeAttackVar, left - 0.2f, left);
 		for (int i = 0; i < 100 && Play.ActiveState == "InGame"; i++)
 		{
 			Play.AnswerRight();
@@ -156,8 +164,8 @@ public class JobTests
 
 		Play.Run("rightclick", "rightclick");
 
-		Assert.Contains("screenshot: E:/Screenshot1.png", Engine.Log);
-		Assert.Contains("screenshot: E:/Screenshot2.png", Engine.Log);
+		Assert.Contains("screenshot: Screenshot1.png", Engine.Log);
+		Assert.Contains("screenshot: Screenshot2.png", Engine.Log);
 		Assert.Contains(Engine.Log, line => line.StartsWith("Screenshot_") && line.EndsWith("_2.png Saved"));
 	}
 

@@ -52,12 +52,16 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void AWrongAnswerInTimeAttackLosesEvenWithAScore()
+	public void AWrongAnswerInTimeAttackLosesEvenWithAScoreAndLittleTimeLeft()
 	{
 		Play.Launch();
+		Play.Get<ListHandlerScript>("GameController").timeAttackTime = 3;
 		Play.Run("click TimeAttack", "click FlyButton", "wait 1");
 		Play.AnswerRight();
-		Play.AnswerRight();
+		while (Play.Get<MainSpriteHandlerScript>("MainSprite").timeAttackVar > 0.5f)
+		{
+			Play.Run("wait 0.02");
+		}
 
 		Play.AnswerWrong();
 
