@@ -66,7 +66,7 @@ public class JobTests
 		Play.Run("click Race", "click FlyButton", "wait 1");
 		MainSpriteHandlerScript sprite = Play.Get<MainSpriteHandlerScript>("MainSprite");
 		float clock = sprite.timeVarRace;
-		Play.Run("click PauseButton", "wait 5", "click Resume", "click PauseButton", "wait 5", "click Resume", "wait 0.02");
+		Play.PauseTwice();
 		Assert.InRange(sprite.timeVarRace, clock, clock + 0.2f);
 		for (int i = 0; i < 10; i++)
 		{
@@ -86,7 +86,7 @@ public class JobTests
 		Play.Run("click TimeAttack", "click FlyButton", "wait 1");
 		MainSpriteHandlerScript sprite = Play.Get<MainSpriteHandlerScript>("MainSprite");
 		float left = sprite.timeAttackVar;
-		Play.Run("click PauseButton", "wait 5", "click Resume", "click PauseButton", "wait 5", "click Resume", "wait 0.02");
+		Play.PauseTwice();
 		Assert.InRange(sprite.timeAttackVar, left - 0.2f, left);
 		for (int i = 0; i < 100 && Play.ActiveState == "InGame"; i++)
 		{

@@ -58,6 +58,12 @@ static class Play
 		Run("wait 0.7");
 	}
 
+	/// <summary>Pauses for five seconds and resumes, twice, then runs one frame of play.</summary>
+	public static void PauseTwice()
+	{
+		Run("click PauseButton", "wait 5", "click Resume", "click PauseButton", "wait 5", "click Resume", "wait 0.02");
+	}
+
 	/// <summary>Gives the wrong answer to the picture on screen and waits for the game over panel.</summary>
 	public static void AnswerWrong()
 	{
